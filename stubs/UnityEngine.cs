@@ -92,7 +92,7 @@ namespace UnityEngine
         public static List<(MonoBehaviour behaviour, string method, float time)> invokes = new();
         public static float time;
         public static KeyCode key;
-        static HashSet<MonoBehaviour> started = new();
+        public static HashSet<MonoBehaviour> started = new();
 
         public static void Frame(float seconds, KeyCode pressed)
         {
@@ -133,6 +133,7 @@ namespace UnityEngine.SceneManagement
         {
             Engine.behaviours.Clear();
             Engine.invokes.Clear();
+            Engine.started.Clear();
             scenes[sceneBuildIndex]();
         }
     }
