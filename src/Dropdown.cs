@@ -21,5 +21,6 @@ public class Dropdown : MonoBehaviour
             audioSrc.clip = clip2;
         else if (dropdown.value == 2)
             audioSrc.clip = clip3;
+        audioSrc.Play();
     }
 }

@@ -81,7 +81,7 @@ public class ProntiAMorireGame : MonoBehaviour
     void PlayerShot()
     {
         // The flag blocks presses made before the strike or after either shot.
-        if(Input.GetKeyDown(KeyCode.Space) & isShootingPossible)
+        if(Input.GetKeyDown(KeyCode.Space) & isShootingPossible & !PauseButton.isGamePaused)
         {
             playerAnim.SetTrigger("Draw");
             audioSrc.PlayOneShot(shot, 0.7f);

@@ -61,6 +61,8 @@ namespace UnityEngine
         public AudioClip clip { get; set => field = Engine.Show(field, value, gameObject.name + " clip: " + value.name); }
         public float volume { get; set => field = Engine.Show(field, value, gameObject.name + " volume: " + value); } = 1f;
 
+        public void Play() => PlayOneShot(clip, 1);
+
         public void PlayOneShot(AudioClip clip, float volumeScale) => Console.WriteLine(gameObject.name + " plays " + clip.name);
     }
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// One class, so that no two tests share the engine's static state.
 public class Tests
 {
     readonly StringWriter output = new();
@@ -43,8 +42,8 @@ public class Tests
     [Fact]
     public void Music()
     {
-        Shows(Play("music 1"), "Music clip: clip2");
-        Assert.DoesNotContain("clip", Play("music 3"));
+        Shows(Play("music 1"), "Music clip: clip2", "Music plays clip2");
+        Assert.DoesNotContain("clip:", Play("music 3"));
     }
 
     [Fact]
@@ -79,9 +78,10 @@ public class Tests
     public void Pause()
     {
         Play("start");
+        Play("", 6f, "strike");
         var paused = Play("escape", 10f);
         Shows(paused, "Pause menu shown");
-        Assert.DoesNotContain("strike", paused);
-        Shows(Play("escape", 6f, "strike"), "Pause menu hidden", "Clock plays strike");
+        Assert.DoesNotContain("Enemy", paused + Play("space"));
+        Shows(Play("escape", 2f, "Death"), "Pause menu hidden", "Player: Death");
     }
 }
